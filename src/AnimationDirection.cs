@@ -1,0 +1,7 @@
+public enum AnimationDirection
+{
+	left,
+	right,
+	up,
+	down
+};
