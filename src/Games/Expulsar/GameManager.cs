@@ -86,7 +86,7 @@ namespace Games.Expulsar
 			// once per saved profile, even if it is skipped or the app closes part way through.
 			if( PlayerPrefs.GetInt ("isStory") == 0 )
 			{
-				StartCoroutine (StorybordCoroutine ());
+				StartCoroutine ("StorybordCoroutine");
 				PlayerPrefs.SetInt ("isStory" ,1);
 			}
 		}
@@ -411,9 +411,13 @@ namespace Games.Expulsar
 		}
 		public void Pause()
 		{
+			isPause = true;
+			Time.timeScale = 0f;
 		}
 		public void Resume()
 		{
+			isPause = false;
+			Time.timeScale = 1f;
 		}
 		/// <summary>
 		/// Players the posse proccess.

@@ -14,6 +14,10 @@ namespace Games.Expulsar {
 		{
 			instance=this;
 
+			for(int i=0;i<levelButton.Length;i++){
+
+				levelButton[i].interactable=i<=PlayerPrefs.GetInt("L");
+			}
 		}
 
 		public override void Show()
