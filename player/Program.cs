@@ -72,7 +72,7 @@ namespace Games.Expulsar.Player
 
 		/// <summary>The first active object with this name or path.</summary>
 		static GameObject Find(string name, Func<GameObject, bool> fits) =>
-			Active(Engine.roots.ToList()).FirstOrDefault(found => (found.name == name || Path(found.transform).EndsWith("/" + name)) && fits(found));
+			Active(Engine.roots.ToList()).FirstOrDefault(found => ("/" + Path(found.transform)).EndsWith("/" + name) && fits(found));
 
 		static string Path(Transform transform) => transform.parent == null ? transform.gameObject.name : Path(transform.parent) + "/" + transform.gameObject.name;
 

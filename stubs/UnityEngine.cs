@@ -174,7 +174,8 @@ namespace UnityEngine
 
 	/// <summary>
 	/// The frame loop, as Unity runs it: Awake when an active object appears, Start before the
-	/// first Update, Update, coroutines and Invoke, then what was destroyed or loaded in the frame.
+	/// first Update (for a loaded scene, as soon as it is loaded), Update, coroutines and Invoke,
+	/// then what was destroyed or loaded in the frame.
 	/// </summary>
 	public static class Engine
 	{
@@ -211,12 +212,7 @@ namespace UnityEngine
 			Time.deltaTime = frameTime * Time.timeScale;
 			time += Time.deltaTime;
 			realTime += frameTime;
-			List<MonoBehaviour> behaviours = Active();
-			foreach (MonoBehaviour behaviour in behaviours.Where(behaviour => !behaviour.started && behaviour.isActiveAndEnabled))
-			{
-				behaviour.started = true;
-				Call(behaviour, "Start");
-			}
+			List<MonoBehaviour> behaviours = StartAll();
 			foreach (MonoBehaviour behaviour in behaviours.Where(behaviour => behaviour.started && behaviour.isActiveAndEnabled))
 				Call(behaviour, "Update");
 			foreach (MonoBehaviour behaviour in behaviours)
@@ -254,6 +250,19 @@ namespace UnityEngine
 			loading = false;
 			foreach (Transform root in roots.ToArray())
 				Wake(root.gameObject);
+			StartAll();
+		}
+
+		/// <summary>Runs Start for the active behaviours that have not started.</summary>
+		static List<MonoBehaviour> StartAll()
+		{
+			List<MonoBehaviour> behaviours = Active();
+			foreach (MonoBehaviour behaviour in behaviours.Where(behaviour => !behaviour.started && behaviour.isActiveAndEnabled))
+			{
+				behaviour.started = true;
+				Call(behaviour, "Start");
+			}
+			return behaviours;
 		}
 
 		static List<MonoBehaviour> Active() => roots.ToArray().SelectMany(Active).ToList();
