@@ -316,7 +316,10 @@ namespace UnityEngine
 				Console.WriteLine(e);
 			}
 			if (!more)
+			{
 				owner.coroutines.Remove(coroutine);
+				return;
+			}
 			coroutine.frame = frameCount + 1;
 			coroutine.time = time + ((coroutine.routine.Current as WaitForSeconds)?.seconds ?? 0f);
 		}
