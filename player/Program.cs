@@ -67,12 +67,9 @@ namespace Games.Expulsar.Player
 
 		static float Number(string word) => float.Parse(word, CultureInfo.InvariantCulture);
 
-		static IEnumerable<GameObject> Active(IEnumerable<Transform> level) => level.Where(transform => transform.gameObject.activeSelf)
-			.SelectMany(transform => new[] { transform.gameObject }.Concat(Active(transform.Cast<Transform>())));
-
 		/// <summary>The first active object with this name or path.</summary>
 		static GameObject Find(string name, Func<GameObject, bool> fits) =>
-			Active(Engine.roots.ToList()).FirstOrDefault(found => ("/" + Path(found.transform)).EndsWith("/" + name) && fits(found));
+			Engine.Active(Engine.roots.ToList()).FirstOrDefault(found => ("/" + Path(found.transform)).EndsWith("/" + name) && fits(found));
 
 		static string Path(Transform transform) => transform.parent == null ? transform.gameObject.name : Path(transform.parent) + "/" + transform.gameObject.name;
 

@@ -202,7 +202,7 @@ namespace UnityEngine
 		/// <summary>Sends OnApplicationQuit.</summary>
 		public static void Quit()
 		{
-			foreach (MonoBehaviour behaviour in Active())
+			foreach (MonoBehaviour behaviour in Behaviours(roots.ToArray()))
 				Call(behaviour, "OnApplicationQuit");
 		}
 
@@ -256,7 +256,7 @@ namespace UnityEngine
 		/// <summary>Runs Start for the active behaviours that have not started.</summary>
 		static List<MonoBehaviour> StartAll()
 		{
-			List<MonoBehaviour> behaviours = Active();
+			List<MonoBehaviour> behaviours = Behaviours(roots.ToArray());
 			foreach (MonoBehaviour behaviour in behaviours.Where(behaviour => !behaviour.started && behaviour.isActiveAndEnabled))
 			{
 				behaviour.started = true;
@@ -265,17 +265,17 @@ namespace UnityEngine
 			return behaviours;
 		}
 
-		static List<MonoBehaviour> Active() => roots.ToArray().SelectMany(Active).ToList();
+		/// <summary>The active objects at and under these, depth first.</summary>
+		public static IEnumerable<GameObject> Active(IEnumerable<Transform> level) => level.Where(transform => transform.gameObject.activeSelf)
+			.SelectMany(transform => new[] { transform.gameObject }.Concat(Active(transform.Cast<Transform>())));
 
-		static IEnumerable<MonoBehaviour> Active(Transform transform) => transform.gameObject.activeSelf
-			? transform.gameObject.GetComponents<MonoBehaviour>().Concat(transform.Cast<Transform>().SelectMany(Active))
-			: Enumerable.Empty<MonoBehaviour>();
+		static List<MonoBehaviour> Behaviours(params Transform[] level) => Active(level).SelectMany(active => active.GetComponents<MonoBehaviour>()).ToList();
 
 		internal static void Wake(GameObject gameObject)
 		{
 			if (loading || !gameObject.activeInHierarchy)
 				return;
-			foreach (MonoBehaviour behaviour in Active(gameObject.transform).Where(behaviour => !behaviour.awoken).ToList())
+			foreach (MonoBehaviour behaviour in Behaviours(gameObject.transform).Where(behaviour => !behaviour.awoken))
 			{
 				behaviour.awoken = true;
 				Call(behaviour, "Awake");
