@@ -432,6 +432,16 @@ namespace UnityEngine
 		}
 
 		public static Quaternion identity => new Quaternion(0f, 0f, 0f, 1f);
+
+		/// <summary>Turns z degrees about z, then x about x, then y about y.</summary>
+		public static Quaternion Euler(float x, float y, float z)
+		{
+			float half = (float)Math.PI / 360f;
+			float sx = (float)Math.Sin(x * half), cx = (float)Math.Cos(x * half);
+			float sy = (float)Math.Sin(y * half), cy = (float)Math.Cos(y * half);
+			float sz = (float)Math.Sin(z * half), cz = (float)Math.Cos(z * half);
+			return new Quaternion(cy * sx * cz + sy * cx * sz, sy * cx * cz - cy * sx * sz, cy * cx * sz - sy * sx * cz, cy * cx * cz + sy * sx * sz);
+		}
 	}
 
 	public struct Color

@@ -60,6 +60,11 @@ namespace Games.Expulsar.Tests
 			View.completionSlider.value = 0.91f;
 			Run("send GameManager InstatiatePlatefrom 30", "send GameManager InstatiatePlatefrom 31");
 			Assert.All(Children(Manager.platefromPerant.gameObject).TakeLast(2), child => Assert.Equal(prefabs[3].name + "(Clone)", child.gameObject.name));
+
+			prefabs.RemoveRange(1, 2);
+			View.completionSlider.value = 0.5f;
+			Run("send GameManager InstatiatePlatefrom 32", "send GameManager InstatiatePlatefrom 33");
+			Assert.All(Children(Manager.platefromPerant.gameObject).TakeLast(2), child => Assert.Equal(prefabs[0].name + "(Clone)", child.gameObject.name));
 		}
 
 		[Fact]

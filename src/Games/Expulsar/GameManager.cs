@@ -30,7 +30,7 @@ namespace Games.Expulsar
 		public GameObject Joystick;
 		/// <summary>
 		/// Shared by every generateRandomNumber call. It starts at 0, so the first draw after
-		/// launch can never be 0.
+		/// launch can never be 0 unless 0 is the only value.
 		/// </summary>
 		private static int lastRandomNumber;
 		private GameObject listPlateformClone;
@@ -222,7 +222,7 @@ namespace Games.Expulsar
 			PositiveContiner.SetActive (false);
 
 
-			ArrowTransform.localRotation = new Quaternion (0f, 0f, 90f, 0f);
+			ArrowTransform.localRotation = Quaternion.Euler (0f, 0f, 90f);
 			ArrowTransform.anchoredPosition= new Vector2 (180f,130);
 			SoundManager.Instance.GameplayTutorial [4].Play ();
 			yield return new WaitForSeconds (SoundManager.Instance.GameplayTutorial [4].clip.length);
@@ -511,9 +511,9 @@ namespace Games.Expulsar
 		{
 			
 			// Draws again until the value differs from the previous result, so the same prefab is
-			// never picked twice in a row.
+			// never picked twice in a row when the range holds more than one value.
 			int num = Random.Range (min, max);
-			if (num == lastRandomNumber) {
+			if (num == lastRandomNumber && max - min > 1) {
 			
 				return generateRandomNumber (min, max);
 			}
