@@ -33,7 +33,7 @@ namespace Games.Expulsar
 		/// launch can never be 0 unless 0 is the only value.
 		/// </summary>
 		private static int lastRandomNumber;
-		private GameObject listPlateformClone;
+		private GameObject plateformClone;
 		public Vector3 demonPosition;
 		private GameObject demondClone;
 		public Transform platefromPerant;
@@ -455,8 +455,8 @@ namespace Games.Expulsar
 		private void StartingPlateFromInstantiate()
 		{
 			// Every start uses the first platform prefab at the fixed start point.
-			listPlateformClone = Instantiate (currentLevel.levelData.levelWisePlateFrom [0].gameObject, new Vector3 (-4.13f, -2.97f, 0f), Quaternion.identity);
-			listPlateformClone.transform.parent = platefromPerant.transform;
+			plateformClone = Instantiate (currentLevel.levelData.levelWisePlateFrom [0].gameObject, new Vector3 (-4.13f, -2.97f, 0f), Quaternion.identity);
+			plateformClone.transform.parent = platefromPerant.transform;
 		}
 		/// <summary>
 		/// Loads the level as number.
@@ -493,13 +493,13 @@ namespace Games.Expulsar
 			if (ViewGamePlay.instance.completionSlider.value <= 0.9) {
 
 				int num = generateRandomNumber (0, currentLevel.levelData.levelWisePlateFrom.Count-1);
-				listPlateformClone= Instantiate(currentLevel.levelData.levelWisePlateFrom[num].gameObject,new Vector2 (platefromPosition,-2.97f),Quaternion.identity);
-				listPlateformClone.transform.parent = platefromPerant.transform;
+				plateformClone= Instantiate(currentLevel.levelData.levelWisePlateFrom[num].gameObject,new Vector2 (platefromPosition,-2.97f),Quaternion.identity);
+				plateformClone.transform.parent = platefromPerant.transform;
 			}
 			else {
 
-				listPlateformClone= Instantiate(currentLevel.levelData.levelWisePlateFrom[(currentLevel.levelData.levelWisePlateFrom.Count)-1].gameObject,new Vector2 (platefromPosition,-2.97f),Quaternion.identity);
-				listPlateformClone.transform.parent = platefromPerant.transform;
+				plateformClone= Instantiate(currentLevel.levelData.levelWisePlateFrom[(currentLevel.levelData.levelWisePlateFrom.Count)-1].gameObject,new Vector2 (platefromPosition,-2.97f),Quaternion.identity);
+				plateformClone.transform.parent = platefromPerant.transform;
 				
 			}
 		}
