@@ -46,7 +46,7 @@ namespace Games.Expulsar {
 			mainmenuParticleSystem.SetActive (true);
 		}
 		
-		public virtual void HideAnimated (AnimationDirection getAwayDirection)
+		public override void HideAnimated (AnimationDirection getAwayDirection)
 		{
 			base.HideAnimated (getAwayDirection);
 
