@@ -1,6 +1,6 @@
 namespace Facebook.Unity
 {
-    using System .Collections.Generic;
+    using System.Collections.Generic;
 
     /// <summary>
     /// Result of refreshing the current access token.
