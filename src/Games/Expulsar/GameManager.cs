@@ -182,7 +182,7 @@ namespace Games.Expulsar
 		{
 
 			gameplay.SetActive (true);
-			Debug.Log("StageNumber= "+ (GLOBALS.Instance.stageNumber).ToString ());
+			Debug.Log("StageNumber= "+ GLOBALS.Instance.stageNumber.ToString ());
 			System.GC.Collect ();
 			// The tutorial runs only on stage 0 while the flag is 0. OnApplicationQuit writes 0
 			// again, so it comes back on every launch that starts on stage 0.
@@ -498,7 +498,7 @@ namespace Games.Expulsar
 			}
 			else {
 
-				plateformClone= Instantiate(currentLevel.levelData.levelWisePlateFrom[(currentLevel.levelData.levelWisePlateFrom.Count)-1].gameObject,new Vector2 (platefromPosition,-2.97f),Quaternion.identity);
+				plateformClone= Instantiate(currentLevel.levelData.levelWisePlateFrom[currentLevel.levelData.levelWisePlateFrom.Count-1].gameObject,new Vector2 (platefromPosition,-2.97f),Quaternion.identity);
 				plateformClone.transform.parent = platefromPerant.transform;
 				
 			}
